@@ -531,6 +531,7 @@ namespace LANNOTRA
 					if (CFAlarmType == 0)
 					{
 						this.cboAlarmType1.Visible = true;
+						this.lbAlarm1.Visible = true;
 						switch (alarmStatus)
 						{
 							case 0 :
