@@ -474,12 +474,13 @@ namespace LANNOTRA
 			short tempByte = 0;
 			TextBox[] txtAlarmLimit = {txtAlarmLimit0,txtAlarmLimit1};
 
-			// Only the first cfCh boxes are sent, and Convert.ToUInt32 throws on empty,
-			// non-numeric or negative text before any later limit is written.
+			// Only the first cfCh boxes are sent; a box with empty, non-numeric or negative
+			// text is skipped.
 			for(short ii=0; ii< gIO.module.cfCh; ii++)
 			{
 								
-				limitValue = Convert.ToUInt32(txtAlarmLimit[ii].Text);
+				if (!UInt32.TryParse(txtAlarmLimit[ii].Text, out limitValue))
+					continue;
 				CmdDebug cmdInfoDebug = new CmdDebug("SetAlarmLimit");
 				status = CFProtocol.SetAlarmHiLimit_CF(this.gIO,ref cmdInfoDebug,ii,limitValue);
 			}
@@ -560,7 +561,7 @@ namespace LANNOTRA
 						// Disable, 1 Momentary, 2 Latch.
 						cboAlarmType0.SelectedIndex = alarmStatus;
 					}
-					if (alarmStatus == 0)
+					if (alarmStatus == 0 || (CFAlarmType == 0 && alarmStatus == 2))
 					{
 						ckDO0.Enabled = true;
 					}
@@ -568,6 +569,7 @@ namespace LANNOTRA
 					{
 						ckDO0.Enabled = false;
 					}
+					ckDO1.Enabled = (alarmStatus == 0 || (CFAlarmType == 0 && alarmStatus == 1));
 					cmdInfoDebug = new CmdDebug("GetAlarmLimitStatus");
 					status = CFProtocol.GetAlarmHiLimit_CF(this.gIO,ref cmdInfoDebug,ii, ref limitValue);
 					// The limit text is written even if this read fails, and it then shows the

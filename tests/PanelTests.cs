@@ -120,12 +120,11 @@ namespace Tests
 			Assert.Equal(new uint[] { 100, 200 }, device.limits);
 			Assert.Equal(1, device.alarmStatus);
 
-			// An empty limit box stops the write before any limit is sent.
+			// An empty limit box is skipped; the other limit is still sent.
 			Find<TextBox>(panel, "txtAlarmLimit0").Text = "";
 			Find<TextBox>(panel, "txtAlarmLimit1").Text = "300";
-			Exception e = Assert.Throws<TargetInvocationException>(delegate { Click(panel, "btnSetAlarm"); });
-			Assert.IsType<FormatException>(e.InnerException);
-			Assert.Equal(200u, device.limits[1]);
+			Click(panel, "btnSetAlarm");
+			Assert.Equal(new uint[] { 100, 300 }, device.limits);
 		}
 
 		[Fact]
