@@ -97,13 +97,11 @@ namespace LANNOTRA
 		{
 			if (activated)
 			{
-				short tempInt =0;
 				short status =0;
-				tempInt = (short) cboCFAlarmMode.SelectedIndex;
 				CmdDebug cmdInfoDebug = new CmdDebug("SetModuleAlarmMode");
 				// The returned status is not checked here; the mode is read back from the module
 				// either way, so the combo box shows what the module reports.
-				status = CFProtocol.SetModuleMode_CF(gIO,ref cmdInfoDebug,tempInt);
+				status = CFProtocol.SetModuleMode_CF(gIO,ref cmdInfoDebug,(short) cboCFAlarmMode.SelectedIndex);
 				
 				getModuleMode();
 			}
@@ -195,7 +193,7 @@ namespace LANNOTRA
 					LoadAlarmConfig();
 				}
 
-				useTT = (short)tt;
+				useTT = tt;
 				activated = true;
 			}
 			catch(Exception e){
@@ -471,7 +469,6 @@ namespace LANNOTRA
 		{
 			short status =0;
 			uint limitValue = 0;
-			short tempByte = 0;
 			TextBox[] txtAlarmLimit = {txtAlarmLimit0,txtAlarmLimit1};
 
 			// Only the first cfCh boxes are sent; a box with empty, non-numeric or negative
