@@ -5,7 +5,7 @@ using LANNOTRA.Stubs;
 namespace LANNOTRA
 {
 	/// <summary>
-	/// The start: does the host program's part for the panel, on the stand-in module.
+	/// An example host: does the host program's part for the panel, on the stand-in module.
 	/// Usage: example [tt], tt 80 when none is given; 81 locks the alarm settings.
 	/// </summary>
 	public class Program

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// One test a job of the panel, joined as the host joins it to the stand-in I-7080D.
+	/// One test for each thing the panel does, joined as the host joins it to the stand-in I-7080D.
 	/// </summary>
 	public class PanelTests
 	{
